@@ -362,11 +362,11 @@ namespace Selnobex.D2Draw
             int i;
             double dvxamx, dvximx, dvyamx, dvyimx;
 
-            // The max seeds at 0 and the min at 10000, so an outline entirely in negative
-            // coordinates reports MaxX/MaxY as 0, and one beyond 10000 reports MinX/MinY as 10000.
-            dvxamx = 0.0;
+            // The max seeds at -10000 and the min at 10000, as in ParseTukuXml, so an outline
+            // beyond ±10000 reports that seed as its bound.
+            dvxamx = -10000.0;
             dvximx = 10000.0;
-            dvyamx = 0.0;
+            dvyamx = -10000.0;
             dvyimx = 10000.0;
 
             for (i = 0; i < mlLines.Length; i++)
@@ -964,9 +964,9 @@ namespace Selnobex.D2Draw
              new PointF((float)(end.X), (float)(end.Y)),
              new PointF((float)(end.X), (float)(end.Y))
             };
-            // The ends are offset by half of maxWidth, scaled by end.Y and end.X over the segment
+            // The ends are offset by half of maxWidth, scaled by p.Y and p.X over the segment
             // length, and the two quads are built with opposite signs.
-            this.OffsetEnds(ref _p1, (float)(maxWidth / 2 * end.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(maxWidth / 2 * end.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
+            this.OffsetEnds(ref _p1, (float)(maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
             g.DrawPolygon(new Pen(Color.Black, (float)0.0), _p1);
             g.FillPolygon(new SolidBrush(Color.LightGray), _p1);
             PointF[] _p2 =
@@ -976,7 +976,7 @@ namespace Selnobex.D2Draw
              new PointF((float)(end.X), (float)(end.Y)),
              new PointF((float)(end.X), (float)(end.Y))
             };
-            this.OffsetEnds(ref _p2, (float)(-maxWidth / 2 * end.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(-maxWidth / 2 * end.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
+            this.OffsetEnds(ref _p2, (float)(-maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(-maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
             g.DrawPolygon(new Pen(Color.Black, (float)0.0), _p2);
             g.FillPolygon(new SolidBrush(Color.LightGray), _p2);
         }
