@@ -74,7 +74,6 @@ namespace Selnobex.D2Draw.Tests
         {
             D2Polygon poly = Outline(10, 20, 610, 20, 610, 420, 10, 420);
             poly.Move(5, -30);
-            poly.ParsePrms();
 
             AssertP(15, -10, poly.Lines[0].P1);
             AssertP(615, -10, poly.Lines[0].P2);
