@@ -160,13 +160,15 @@ namespace Selnobex.D2Draw
                 dvdis = mlLines[i].Distance;
                 // The pen width is the line's Distance, so a zero Distance widens nothing and the
                 // line can only match on its box edge.
-                gphs.Widen(new Pen(Color.Black, (float)dvdis));
+                using (Pen pen = new Pen(Color.Black, (float)dvdis)) gphs.Widen(pen);
                 // Moves the line so that MinX/MinY sit at the origin, which means _p is expected
                 // relative to the bounding box corner.
                 mtxt.Translate((float)-mdMinX, (float)-mdMinY);
                 gphs.Transform(mtxt);
                 gphs.Flatten();
                 rcF = gphs.GetBounds();
+                gphs.Dispose();
+                mtxt.Dispose();
                 bvnear = rcF.Contains((float)_p.X, (float)_p.Y);
                 if (bvnear == true)
                 {
@@ -947,8 +949,7 @@ namespace Selnobex.D2Draw
 
         public void DrawMaobiLine(Graphics g, PointF start, PointF end)
         {
-            // A new Pen is created on each call and never disposed.
-            g.DrawLine(new Pen(Color.Black), start, end);
+            g.DrawLine(Pens.Black, start, end);
         }
 
         //create line with thick start
@@ -964,11 +965,11 @@ namespace Selnobex.D2Draw
              new PointF((float)(end.X), (float)(end.Y)),
              new PointF((float)(end.X), (float)(end.Y))
             };
-            // The ends are offset by half of maxWidth, scaled by p.Y and p.X over the segment
-            // length, and the two quads are built with opposite signs.
-            this.OffsetEnds(ref _p1, (float)(maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
-            g.DrawPolygon(new Pen(Color.Black, (float)0.0), _p1);
-            g.FillPolygon(new SolidBrush(Color.LightGray), _p1);
+            // The ends are offset by half of maxWidth along (p.Y, -p.X) over the segment length,
+            // square to the segment, and the two quads are built with opposite signs.
+            this.OffsetEnds(ref _p1, (float)(maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(-maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
+            using (Pen pen = new Pen(Color.Black, (float)0.0)) g.DrawPolygon(pen, _p1);
+            g.FillPolygon(Brushes.LightGray, _p1);
             PointF[] _p2 =
             {
              new PointF((float)(start.X), (float)(start.Y)),
@@ -976,9 +977,9 @@ namespace Selnobex.D2Draw
              new PointF((float)(end.X), (float)(end.Y)),
              new PointF((float)(end.X), (float)(end.Y))
             };
-            this.OffsetEnds(ref _p2, (float)(-maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(-maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
-            g.DrawPolygon(new Pen(Color.Black, (float)0.0), _p2);
-            g.FillPolygon(new SolidBrush(Color.LightGray), _p2);
+            this.OffsetEnds(ref _p2, (float)(-maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
+            using (Pen pen = new Pen(Color.Black, (float)0.0)) g.DrawPolygon(pen, _p2);
+            g.FillPolygon(Brushes.LightGray, _p2);
         }
 
         /// <summary>

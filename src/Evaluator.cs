@@ -31,9 +31,8 @@ namespace Selnobex.D2Draw
 
 			statement = Operand(statement);
 
-			// Parsing uses the current culture because the provider is null, so the decimal
-			// separator follows the thread culture.
-			if(double.TryParse(statement, NumberStyles.Number, null, out n))
+			// Parsing uses the invariant culture, so '.' is the decimal point on every machine.
+			if(double.TryParse(statement, NumberStyles.Number, CultureInfo.InvariantCulture, out n))
 				return n;
 
 			// 找出最外层优先级最低的运算符
@@ -79,7 +78,7 @@ namespace Selnobex.D2Draw
 				if(statement.Length > 1 && statement[0] == '+')
 					return EvalBracket(statement.Substring(1));
 
-				return Convert.ToDouble(statement);
+				return Convert.ToDouble(statement, CultureInfo.InvariantCulture);
 			}
 
 			double v1, v2;

@@ -135,6 +135,13 @@ namespace Selnobex.D2Draw.Tests
                 Assert.NotEqual(white, bmp.GetPixel(70, 220).ToArgb());
                 Assert.Equal(white, bmp.GetPixel(170, 220).ToArgb());
                 Assert.Equal(white, bmp.GetPixel(170, 370).ToArgb());
+
+                // A diagonal first line, from (70, 270) to (170, 170), is thick square to itself.
+                g.ResetTransform();
+                g.Clear(Color.White);
+                Outline(50, 50, 150, 150, 150, 50).Draw(g, new D2P(0, 300), new Pen(Color.Black, 20), false);
+                Assert.NotEqual(white, bmp.GetPixel(89, 256).ToArgb());
+                Assert.NotEqual(white, bmp.GetPixel(84, 251).ToArgb());
             }
         }
 

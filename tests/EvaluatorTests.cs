@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using Xunit;
 
 namespace Selnobex.D2Draw.Tests
@@ -18,6 +20,22 @@ namespace Selnobex.D2Draw.Tests
         public void Eval_FollowsPrecedenceAssociationBracketsAndSigns(string expression, double expected)
         {
             Assert.Equal(expected, (double)Evaluator.Eval(expression));
+        }
+
+        [Fact]
+        public void Eval_ReadsPointAsDecimalUnderCommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(3, (double)Evaluator.Eval("1.5*2"));
+                Assert.Equal(15, (double)Evaluator.Eval("1.5e1"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
