@@ -48,7 +48,7 @@ namespace Selnobex.D2Draw.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmapResource1() {
+        internal static System.Drawing.Bitmap GetAuto() {
             object obj = ResourceManager.GetObject("auto", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
@@ -56,7 +56,7 @@ namespace Selnobex.D2Draw.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmapResource2() {
+        internal static System.Drawing.Bitmap GetBackSrc() {
             object obj = ResourceManager.GetObject("BackSrc", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
@@ -64,7 +64,7 @@ namespace Selnobex.D2Draw.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmapResource3() {
+        internal static System.Drawing.Bitmap GetCopy() {
             object obj = ResourceManager.GetObject("copy", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
@@ -72,7 +72,7 @@ namespace Selnobex.D2Draw.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmapResource4() {
+        internal static System.Drawing.Bitmap GetManual() {
             object obj = ResourceManager.GetObject("manual", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
@@ -80,7 +80,7 @@ namespace Selnobex.D2Draw.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmapResource5() {
+        internal static System.Drawing.Bitmap GetSave() {
             object obj = ResourceManager.GetObject("save", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
@@ -88,7 +88,7 @@ namespace Selnobex.D2Draw.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmapResource6() {
+        internal static System.Drawing.Bitmap GetUndo() {
             object obj = ResourceManager.GetObject("undo", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
@@ -96,7 +96,7 @@ namespace Selnobex.D2Draw.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmapResource7() {
+        internal static System.Drawing.Bitmap GetXuanfu() {
             object obj = ResourceManager.GetObject("xuanfu", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
