@@ -252,7 +252,7 @@ namespace Selnobex.D2Draw
             D2P p;
             D2Line line;
             int i, vntp;
-            double dvx1, dvy1, dvx, dvy, dvra;
+            double dvx, dvy, dvx1, dvy1, dvra;
             double drvs;
 
             vdoc = new System.Xml.XmlDocument();
@@ -270,29 +270,29 @@ namespace Selnobex.D2Draw
             flist = vdoc.SelectNodes("/canvas/line");
             // The ±10000 seeds assume every coordinate lies inside (-10000, 10000). Lines outside
             // that range will not move the bounds.
-            double mdMnX = 10000.0, mdMxX = -10000.0;
-            double mdMnY = 10000.0, mdMxY = -10000.0;
+            double dvxmin = 10000.0, dvxmax = -10000.0;
+            double dvymin = 10000.0, dvymax = -10000.0;
             // The first pass only finds the bounding box of the stored points. The second pass
             // needs that box before it can normalise anything.
             for (i = 0; i < flist.Count; i++)
             {
                 vntp = int.Parse(((XmlElement)flist[i]).GetAttribute("type"));
-                dvx1 = double.Parse(((XmlElement)flist[i]).GetAttribute("dvx"));
-                dvy1 = double.Parse(((XmlElement)flist[i]).GetAttribute("dvy"));
-                dvx = double.Parse(((XmlElement)flist[i]).GetAttribute("dvx1"));
-                dvy = double.Parse(((XmlElement)flist[i]).GetAttribute("dvy1"));
+                dvx = double.Parse(((XmlElement)flist[i]).GetAttribute("dvx"));
+                dvy = double.Parse(((XmlElement)flist[i]).GetAttribute("dvy"));
+                dvx1 = double.Parse(((XmlElement)flist[i]).GetAttribute("dvx1"));
+                dvy1 = double.Parse(((XmlElement)flist[i]).GetAttribute("dvy1"));
                 dvra = double.Parse(((XmlElement)flist[i]).GetAttribute("rvangle"));
 
-                if (dvx1 < mdMnX) mdMnX = dvx1;
-                if (dvx < mdMnX) mdMnX = dvx;
+                if (dvx < dvxmin) dvxmin = dvx;
+                if (dvx1 < dvxmin) dvxmin = dvx1;
 
-                if (dvy1 < mdMnY) mdMnY = dvy1;
-                if (dvy < mdMnY) mdMnY = dvy;
+                if (dvy < dvymin) dvymin = dvy;
+                if (dvy1 < dvymin) dvymin = dvy1;
 
-                if (dvx1 > mdMxX) mdMxX = dvx1;
-                if (dvx > mdMxX) mdMxX = dvx;
-                if (dvy1 > mdMxY) mdMxY = dvy1;
-                if (dvy > mdMxY) mdMxY = dvy;
+                if (dvx > dvxmax) dvxmax = dvx;
+                if (dvx1 > dvxmax) dvxmax = dvx1;
+                if (dvy > dvymax) dvymax = dvy;
+                if (dvy1 > dvymax) dvymax = dvy1;
             }
 
             for (i = 0; i < flist.Count; i++)
@@ -300,49 +300,49 @@ namespace Selnobex.D2Draw
                 // The second pass uses attribute "dvx" as the start point and "dvx1" as the end
                 // point, matching how tuku_xml writes P1 and P2.
                 vntp = int.Parse(((XmlElement)flist[i]).GetAttribute("type"));
-                dvx1 = double.Parse(((XmlElement)flist[i]).GetAttribute("dvx"));
-                dvy1 = double.Parse(((XmlElement)flist[i]).GetAttribute("dvy"));
-                dvx = double.Parse(((XmlElement)flist[i]).GetAttribute("dvx1"));
-                dvy = double.Parse(((XmlElement)flist[i]).GetAttribute("dvy1"));
+                dvx = double.Parse(((XmlElement)flist[i]).GetAttribute("dvx"));
+                dvy = double.Parse(((XmlElement)flist[i]).GetAttribute("dvy"));
+                dvx1 = double.Parse(((XmlElement)flist[i]).GetAttribute("dvx1"));
+                dvy1 = double.Parse(((XmlElement)flist[i]).GetAttribute("dvy1"));
                 dvra = double.Parse(((XmlElement)flist[i]).GetAttribute("rvangle"));
 
                 // Shifts the points so that the stored box's lower-left corner becomes (0,0)
                 // before snapping.
-                dvx1 -= mdMnX;
-                dvx -= mdMnX;
-                dvy1 -= mdMnY;
-                dvy -= mdMnY;
+                dvx -= dvxmin;
+                dvx1 -= dvxmin;
+                dvy -= dvymin;
+                dvy1 -= dvymin;
 
 
                 // Snaps to a grid of step _dv, anchored at the current mdMinX/mdMinY. For example,
                 // with _dv = 5 and an offset of 12.6, 12.6/5 = 2.52 rounds to 3, giving mdMinX +
                 // 15. A _dv of 0 produces NaN or infinity. Math.Round uses banker's rounding, so
                 // 2.5 becomes 2.
-                drvs = dvx1 / _dv;
-                drvs = Math.Round(drvs, 0);
-                dvx1 = mdMinX + (drvs * _dv);
-
                 drvs = dvx / _dv;
                 drvs = Math.Round(drvs, 0);
                 dvx = mdMinX + (drvs * _dv);
 
-                drvs = dvy1 / _dv;
+                drvs = dvx1 / _dv;
                 drvs = Math.Round(drvs, 0);
-                dvy1 = mdMinY + (drvs * _dv);
+                dvx1 = mdMinX + (drvs * _dv);
 
                 drvs = dvy / _dv;
                 drvs = Math.Round(drvs, 0);
                 dvy = mdMinY + (drvs * _dv);
 
+                drvs = dvy1 / _dv;
+                drvs = Math.Round(drvs, 0);
+                dvy1 = mdMinY + (drvs * _dv);
+
                 p = new D2P();
                 // The coordinates are narrowed to float, so snapped values can lose precision.
-                p.X = (float)dvx1;
-                p.Y = (float)dvy1;
+                p.X = (float)dvx;
+                p.Y = (float)dvy;
                 line = new D2Line();
                 line.P1 = p;
                 p = new D2P();
-                p.X = (float)dvx;
-                p.Y = (float)dvy;
+                p.X = (float)dvx1;
+                p.Y = (float)dvy1;
                 line.P2 = p;
                 line.TuYuanType = vntp;
                 line.RotaAngle = dvra;
@@ -362,56 +362,56 @@ namespace Selnobex.D2Draw
             // Recomputes the bounding box and the sorted W/H breakpoint lists from the current
             // lines.
             int i;
-            double dvxamx, dvximx, dvyamx, dvyimx;
+            double dvxmax, dvxmin, dvymax, dvymin;
 
             // The max seeds at -10000 and the min at 10000, as in ParseTukuXml, so an outline
             // beyond ±10000 reports that seed as its bound.
-            dvxamx = -10000.0;
-            dvximx = 10000.0;
-            dvyamx = -10000.0;
-            dvyimx = 10000.0;
+            dvxmax = -10000.0;
+            dvxmin = 10000.0;
+            dvymax = -10000.0;
+            dvymin = 10000.0;
 
             for (i = 0; i < mlLines.Length; i++)
             {
-                if (mlLines[i].P1.X < dvximx)
+                if (mlLines[i].P1.X < dvxmin)
                 {
-                    dvximx = mlLines[i].P1.X;
+                    dvxmin = mlLines[i].P1.X;
                 }
-                if (mlLines[i].P1.X > dvxamx)
+                if (mlLines[i].P1.X > dvxmax)
                 {
-                    dvxamx = mlLines[i].P1.X;
+                    dvxmax = mlLines[i].P1.X;
                 }
-                if (mlLines[i].P2.X < dvximx)
+                if (mlLines[i].P2.X < dvxmin)
                 {
-                    dvximx = mlLines[i].P2.X;
+                    dvxmin = mlLines[i].P2.X;
                 }
-                if (mlLines[i].P2.X > dvxamx)
+                if (mlLines[i].P2.X > dvxmax)
                 {
-                    dvxamx = mlLines[i].P2.X;
+                    dvxmax = mlLines[i].P2.X;
                 }
 
-                if (mlLines[i].P1.Y < dvyimx)
+                if (mlLines[i].P1.Y < dvymin)
                 {
-                    dvyimx = mlLines[i].P1.Y;
+                    dvymin = mlLines[i].P1.Y;
                 }
-                if (mlLines[i].P1.Y > dvyamx)
+                if (mlLines[i].P1.Y > dvymax)
                 {
-                    dvyamx = mlLines[i].P1.Y;
+                    dvymax = mlLines[i].P1.Y;
                 }
-                if (mlLines[i].P2.Y < dvyimx)
+                if (mlLines[i].P2.Y < dvymin)
                 {
-                    dvyimx = mlLines[i].P2.Y;
+                    dvymin = mlLines[i].P2.Y;
                 }
-                if (mlLines[i].P2.Y > dvyamx)
+                if (mlLines[i].P2.Y > dvymax)
                 {
-                    dvyamx = mlLines[i].P2.Y;
+                    dvymax = mlLines[i].P2.Y;
                 }
             }
 
-            mdMinX = dvximx;
-            mdMaxX = dvxamx;
-            mdMinY = dvyimx;
-            mdMaxY = dvyamx;
+            mdMinX = dvxmin;
+            mdMaxX = dvxmax;
+            mdMinY = dvymin;
+            mdMaxY = dvymax;
 
             this.ParseWPrm();
             this.ParseHPrm();
@@ -493,19 +493,19 @@ namespace Selnobex.D2Draw
         {
             // Same as ParseWPrm but for Y, giving the sorted distinct heights.
             int i, j;
-            double dvx, dvp;
+            double dvy, dvp;
             ArrayList ary;
             bool blp;
 
             ary = new ArrayList();
             for (i = 0; i < mlLines.Length; i++)
             {
-                dvx = mlLines[i].P1.Y;
+                dvy = mlLines[i].P1.Y;
                 blp = false;
                 for (j = 0; j < ary.Count; j++)
                 {
                     dvp = (double)((D2P)ary[j]).Y;
-                    if (dvp == dvx)
+                    if (dvp == dvy)
                     {
                         blp = true;
                         break;
@@ -516,12 +516,12 @@ namespace Selnobex.D2Draw
                     ary.Add(mlLines[i].P1);
                 }
 
-                dvx = mlLines[i].P2.Y;
+                dvy = mlLines[i].P2.Y;
                 blp = false;
                 for (j = 0; j < ary.Count; j++)
                 {
                     dvp = (double)((D2P)ary[j]).Y;
-                    if (dvp == dvx)
+                    if (dvp == dvy)
                     {
                         blp = true;
                         break;
@@ -750,17 +750,17 @@ namespace Selnobex.D2Draw
         /// <summary>
         /// 水平镜象
         /// </summary>
-        public void Rota_X(double m_x)
+        public void Rota_X(double _x)
         {
             //判断方向
             double dabs;
-            // With m_x > 0, each X is mirrored inside the bounding box: x becomes MaxX - (x -
+            // With _x > 0, each X is mirrored inside the bounding box: x becomes MaxX - (x -
             // MinX). Otherwise the points are left in place and only reordered. The bounds must
             // already be current.
             int i;
             foreach (D2Line ln in mlLines)
             {
-                if (m_x > 0)
+                if (_x > 0)
                 {
                     dabs = ln.P1.X - mdMinX;
                     ln.P1 = new D2P(mdMaxX - dabs, ln.P1.Y);
@@ -775,9 +775,9 @@ namespace Selnobex.D2Draw
                     ln.P2 = new D2P(mdMinX + dabs, ln.P2.Y);
                 }
             }
-            // After the mirror, each line is re-oriented so that P1 is right of P2 when m_x > 0,
+            // After the mirror, each line is re-oriented so that P1 is right of P2 when _x > 0,
             // or left of it otherwise. Equal X values are left unchanged.
-            if (m_x > 0)
+            if (_x > 0)
             {
                 for (i = 0; i < mlLines.Length; i++)
                 {
@@ -958,7 +958,7 @@ namespace Selnobex.D2Draw
             // p is the segment vector from start to end. A zero-length segment makes the length 0
             // and the offsets infinite or NaN.
             PointF p = PointF.Subtract(end, new SizeF(start));
-            PointF[] _p1 =
+            PointF[] quad1 =
             {
              new PointF((float)(start.X), (float)(start.Y)),
              new PointF((float)(start.X), (float)(start.Y)),
@@ -967,19 +967,19 @@ namespace Selnobex.D2Draw
             };
             // The ends are offset by half of maxWidth along (p.Y, -p.X) over the segment length,
             // square to the segment, and the two quads are built with opposite signs.
-            this.OffsetEnds(ref _p1, (float)(maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(-maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
-            using (Pen pen = new Pen(Color.Black, (float)0.0)) g.DrawPolygon(pen, _p1);
-            g.FillPolygon(Brushes.LightGray, _p1);
-            PointF[] _p2 =
+            this.OffsetEnds(ref quad1, (float)(maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(-maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
+            using (Pen pen = new Pen(Color.Black, (float)0.0)) g.DrawPolygon(pen, quad1);
+            g.FillPolygon(Brushes.LightGray, quad1);
+            PointF[] quad2 =
             {
              new PointF((float)(start.X), (float)(start.Y)),
              new PointF((float)(start.X), (float)(start.Y)),
              new PointF((float)(end.X), (float)(end.Y)),
              new PointF((float)(end.X), (float)(end.Y))
             };
-            this.OffsetEnds(ref _p2, (float)(-maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
-            using (Pen pen = new Pen(Color.Black, (float)0.0)) g.DrawPolygon(pen, _p2);
-            g.FillPolygon(Brushes.LightGray, _p2);
+            this.OffsetEnds(ref quad2, (float)(-maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
+            using (Pen pen = new Pen(Color.Black, (float)0.0)) g.DrawPolygon(pen, quad2);
+            g.FillPolygon(Brushes.LightGray, quad2);
         }
 
         /// <summary>
