@@ -148,7 +148,6 @@ namespace Selnobex.D2Draw
             RectangleF rcF;
             D2P p, pt;
             int i;
-            bool bvnear;
 
             for (i = 0; i < mlLines.Length; i++)
             {
@@ -156,7 +155,7 @@ namespace Selnobex.D2Draw
                 pt = mlLines[i].P2;
                 gphs = new GraphicsPath();
                 mtxt = new Matrix();
-                gphs.AddLine((float)p.X, (float)p.Y, (float)pt.X, (float)pt.Y);
+                gphs.AddLine(p.X, p.Y, pt.X, pt.Y);
                 dvdis = mlLines[i].Distance;
                 // The pen width is the line's Distance, so a zero Distance widens nothing and the
                 // line can only match on its box edge.
@@ -169,8 +168,7 @@ namespace Selnobex.D2Draw
                 rcF = gphs.GetBounds();
                 gphs.Dispose();
                 mtxt.Dispose();
-                bvnear = rcF.Contains((float)_p.X, (float)_p.Y);
-                if (bvnear == true)
+                if (rcF.Contains(_p.X, _p.Y))
                 {
                     return mlLines[i].P1;
                 }
@@ -436,7 +434,7 @@ namespace Selnobex.D2Draw
                 blp = false;
                 for (j = 0; j < ary.Count; j++)
                 {
-                    dvp = (double)((D2P)ary[j]).X;
+                    dvp = ((D2P)ary[j]).X;
                     if (dvp == dvx)
                     {
                         blp = true;
@@ -452,7 +450,7 @@ namespace Selnobex.D2Draw
                 blp = false;
                 for (j = 0; j < ary.Count; j++)
                 {
-                    dvp = (double)((D2P)ary[j]).X;
+                    dvp = ((D2P)ary[j]).X;
                     if (dvp == dvx)
                     {
                         blp = true;
@@ -504,7 +502,7 @@ namespace Selnobex.D2Draw
                 blp = false;
                 for (j = 0; j < ary.Count; j++)
                 {
-                    dvp = (double)((D2P)ary[j]).Y;
+                    dvp = ((D2P)ary[j]).Y;
                     if (dvp == dvy)
                     {
                         blp = true;
@@ -520,7 +518,7 @@ namespace Selnobex.D2Draw
                 blp = false;
                 for (j = 0; j < ary.Count; j++)
                 {
-                    dvp = (double)((D2P)ary[j]).Y;
+                    dvp = ((D2P)ary[j]).Y;
                     if (dvp == dvy)
                     {
                         blp = true;
@@ -592,11 +590,10 @@ namespace Selnobex.D2Draw
             this.ParsePrms();
 
             //W
-            double prmvp = _dvx;
             // The factor is target size over current size. For example, a width of 400 resized to
             // 600 gives 1.5, and a point 100 from MinX moves by 100*1.5-100 = 50. A zero Width
             // divides by zero.
-            double prmpx = prmvp / this.Width;
+            double prmpx = _dvx / this.Width;
             double dvpx, dvdu, dvmn;
 
             for (i = 0; i < mlLines.Length; i++)
@@ -629,10 +626,9 @@ namespace Selnobex.D2Draw
             }
 
             //H
-            prmvp = _dvy;
             // Height uses the bounds from before the X pass. The X pass did not change Y, so the
             // bounds are still valid for this step.
-            prmpx = prmvp / this.Height;
+            prmpx = _dvy / this.Height;
 
             for (i = 0; i < mlLines.Length; i++)
             {
@@ -678,8 +674,7 @@ namespace Selnobex.D2Draw
             this.ParsePrms();
 
             //W
-            double prmvp = _dvx;
-            double prmpx = prmvp / this.Width;
+            double prmpx = _dvx / this.Width;
             double dvpx, dvmn, dvdu;
 
             for (i = 0; i < mlLines.Length; i++)
@@ -711,8 +706,7 @@ namespace Selnobex.D2Draw
             }
 
             //H
-            prmvp = _dvy;
-            prmpx = prmvp / this.Height;
+            prmpx = _dvy / this.Height;
 
             for (i = 0; i < mlLines.Length; i++)
             {
@@ -744,7 +738,6 @@ namespace Selnobex.D2Draw
 
 
 
-            this.ParsePrms();
             this.ParsePrms();
         }
         /// <summary>
@@ -883,10 +876,10 @@ namespace Selnobex.D2Draw
                 // drawn as 1-pixel black lines.
                 if (i == 0)
                 {
-                    DrawMaobiLine_StartThick(_gc, new PointF((float)(ps.X + pe.X), (float)(ps.Y - pe.Y)), new PointF((float)(ps.X + mlLines[i].P2.X * prm), (float)(ps.Y - mlLines[i].P2.Y * prm)), _pen.Width);
+                    DrawMaobiLine_StartThick(_gc, new PointF(ps.X + pe.X, ps.Y - pe.Y), new PointF(ps.X + mlLines[i].P2.X * prm, ps.Y - mlLines[i].P2.Y * prm), _pen.Width);
                 }
                 else
-                    DrawMaobiLine(_gc, new PointF((float)(ps.X + pe.X), (float)(ps.Y - pe.Y)), new PointF((float)(ps.X + mlLines[i].P2.X * prm), (float)(ps.Y - mlLines[i].P2.Y * prm)));
+                    DrawMaobiLine(_gc, new PointF(ps.X + pe.X, ps.Y - pe.Y), new PointF(ps.X + mlLines[i].P2.X * prm, ps.Y - mlLines[i].P2.Y * prm));
             }
             D2P p1;
             D2Line li;
@@ -960,25 +953,25 @@ namespace Selnobex.D2Draw
             PointF p = PointF.Subtract(end, new SizeF(start));
             PointF[] quad1 =
             {
-             new PointF((float)(start.X), (float)(start.Y)),
-             new PointF((float)(start.X), (float)(start.Y)),
-             new PointF((float)(end.X), (float)(end.Y)),
-             new PointF((float)(end.X), (float)(end.Y))
+             start,
+             start,
+             end,
+             end
             };
             // The ends are offset by half of maxWidth along (p.Y, -p.X) over the segment length,
             // square to the segment, and the two quads are built with opposite signs.
-            this.OffsetEnds(ref quad1, (float)(maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(-maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
-            using (Pen pen = new Pen(Color.Black, (float)0.0)) g.DrawPolygon(pen, quad1);
+            this.OffsetEnds(ref quad1, maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y), (float)(-maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
+            using (Pen pen = new Pen(Color.Black, 0.0f)) g.DrawPolygon(pen, quad1);
             g.FillPolygon(Brushes.LightGray, quad1);
             PointF[] quad2 =
             {
-             new PointF((float)(start.X), (float)(start.Y)),
-             new PointF((float)(start.X), (float)(start.Y)),
-             new PointF((float)(end.X), (float)(end.Y)),
-             new PointF((float)(end.X), (float)(end.Y))
+             start,
+             start,
+             end,
+             end
             };
-            this.OffsetEnds(ref quad2, (float)(-maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y)), (float)(maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
-            using (Pen pen = new Pen(Color.Black, (float)0.0)) g.DrawPolygon(pen, quad2);
+            this.OffsetEnds(ref quad2, -maxWidth / 2 * p.Y / (float)Math.Sqrt(p.X * p.X + p.Y * p.Y), (float)(maxWidth / 2 * p.X / Math.Sqrt(p.X * p.X + p.Y * p.Y)));
+            using (Pen pen = new Pen(Color.Black, 0.0f)) g.DrawPolygon(pen, quad2);
             g.FillPolygon(Brushes.LightGray, quad2);
         }
 
@@ -1002,8 +995,8 @@ namespace Selnobex.D2Draw
         {
             double df = 0 / line.Distance + offset;
             double dv = (origin.Y - y * step) / line.Distance;
-            y = (double)(origin.Y - dv * Math.Sin(Math.PI / 2) * scale - 0);
-            y = (double)(origin.Y - (-dv) * Math.Cos(Math.PI * 3 / 2) * scale - 0);
+            y = origin.Y - dv * Math.Sin(Math.PI / 2) * scale - 0;
+            y = origin.Y - (-dv) * Math.Cos(Math.PI * 3 / 2) * scale - 0;
             points[0] = new PointF((float)x, (float)y);
 
             df = y / line.Distance + offset;
@@ -1014,13 +1007,13 @@ namespace Selnobex.D2Draw
 
             df = x / line.Distance;
             dv = (origin.Y - x) / line.Distance;
-            x = (double)(df - origin.Y * dv) * Math.Sin(Math.PI / 2);
+            x = (df - origin.Y * dv) * Math.Sin(Math.PI / 2);
             x = (df - (-origin.Y) * dv) * Math.Cos(Math.PI * 3 / 2);
             points[2] = new PointF((float)x, (float)y);
 
             df = x / line.Distance;
             dv = (origin.Y + line.Distance - x) / line.Distance;
-            x = (double)(df - (origin.Y + line.Distance) * dv) * Math.Sin(Math.PI / 2);
+            x = (df - (origin.Y + line.Distance) * dv) * Math.Sin(Math.PI / 2);
             x = (df - (-(origin.Y + line.Distance)) * dv) * Math.Cos(Math.PI * 3 / 2);
             points[3] = new PointF((float)x, (float)y);
 
@@ -1029,7 +1022,7 @@ namespace Selnobex.D2Draw
             // below it.
             for (int j = 0; j < 4; j++)
             {
-                y = (double)points[j].Y;
+                y = points[j].Y;
                 if (y < origin.Y)
                 {
                     y += step - (long)y % step;
@@ -1086,31 +1079,31 @@ namespace Selnobex.D2Draw
         {
             double df = (origin.X + offset) / line.Distance;
             double dv = (origin.Y - y) / line.Distance;
-            y = (double)((dv - 0) / Math.Cos(Math.PI * 3 / 2) / scale + origin.Y);
-            x = (double)((dv - 0) / Math.Sin(Math.PI / 2) / scale + origin.X);
+            y = (dv - 0) / Math.Cos(Math.PI * 3 / 2) / scale + origin.Y;
+            x = (dv - 0) / Math.Sin(Math.PI / 2) / scale + origin.X;
             points[0] = new PointF((float)x, (float)y);
 
             df = (origin.X + line.Distance + offset) / line.Distance;
-            y = (double)((dv - 0) / Math.Sin(0) / scale + origin.Y);
-            x = (double)((dv - 0) / (-Math.Cos(Math.PI * 3 / 2)) / scale + origin.X + line.Distance);
+            y = (dv - 0) / Math.Sin(0) / scale + origin.Y;
+            x = (dv - 0) / (-Math.Cos(Math.PI * 3 / 2)) / scale + origin.X + line.Distance;
             points[1] = new PointF((float)x, (float)y);
 
             dv = (origin.Y - y) / line.Distance;
             df = (df - (x - 0) / line.Distance * dv) * Math.Cos(Math.PI * 3 / 2);
-            y = (double)((dv * df - 0) / Math.Cos(Math.PI * 3 / 2) / scale + origin.Y);
-            x = (double)((dv * df - 0) / Math.Sin(Math.PI / 2) / scale + origin.X);
+            y = (dv * df - 0) / Math.Cos(Math.PI * 3 / 2) / scale + origin.Y;
+            x = (dv * df - 0) / Math.Sin(Math.PI / 2) / scale + origin.X;
             points[2] = new PointF((float)x, (float)y);
 
             df = (origin.X + line.Distance + offset) / line.Distance;
             dv = (origin.Y - y) / line.Distance;
             df = (df - (x - 0) / line.Distance * dv) * Math.Cos(Math.PI * 3 / 2);
-            y = (double)((dv * df - 0) / Math.Cos(Math.PI * 3 / 2) / scale + origin.Y);
-            x = (double)((dv * df - 0) / (-Math.Sin(Math.PI / 2)) / scale + origin.X + line.Distance);
+            y = (dv * df - 0) / Math.Cos(Math.PI * 3 / 2) / scale + origin.Y;
+            x = (dv * df - 0) / (-Math.Sin(Math.PI / 2)) / scale + origin.X + line.Distance;
             points[3] = new PointF((float)x, (float)y);
 
             for (int i = 0; i < 4; i++)
             {
-                x = (double)points[i].X;
+                x = points[i].X;
                 if (x < origin.X)
                 {
                     x -= (long)x % step;
